@@ -109,6 +109,10 @@ namespace Tests
 				ids.Add(((IExecution)w).execId);
 			}
 			Assert.Equal(new[] { "B", "B" }, ids);
+			foreach (object w in (System.Collections.IEnumerable)list)
+			{
+				Assert.Equal("B", Assert.IsType<ComExecution>(w).ConvertTo().ExecId);
+			}
 
 			list.RemoveAt(0);
 			Assert.Equal(1, list.Count);

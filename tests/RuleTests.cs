@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using IBApi;
 using TWSLib;
@@ -8,7 +7,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// The rules the jobs rest on: empty wrappers, LastLiquidity, equality and the enumerators.
+	/// The rules the jobs rest on: empty wrappers, LastLiquidity and equality.
 	/// </summary>
 	public class RuleTests
 	{
@@ -81,18 +80,6 @@ namespace Tests
 			IHistogramEntry h = (ComHistogramEntry)(HistogramEntry)null;
 
 			Assert.Throws<NullReferenceException>(() => h.Price);
-		}
-
-		[Fact]
-		public void NonGenericEnumeratorYieldsRawApiObjects()
-		{
-			var e = new Execution { ExecId = "A" };
-			IEnumerable list = new ComList<ComExecution, Execution>(new List<Execution> { e });
-
-			foreach (object item in list)
-			{
-				Assert.Same(e, item);
-			}
 		}
 	}
 }

@@ -94,11 +94,11 @@ namespace TWSLib
 		}
 
 		/// <summary>
-		/// The non-generic enumerator yields raw API objects, not wrappers.
+		/// The non-generic enumerator yields the same wrappers as the generic one.
 		/// </summary>
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
 		{
-			return data.GetEnumerator();
+			return GetEnumerator();
 		}
 	}
 }
