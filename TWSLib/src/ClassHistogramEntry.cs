@@ -26,14 +26,14 @@ namespace TWSLib
 		/// </summary>
 		public int Size => (int)data.Size;
 
-		public static explicit operator IBApi.HistogramEntry(ComHistogramEntry ctv)
+		public static explicit operator IBApi.HistogramEntry(ComHistogramEntry che)
 		{
-			return ctv.ConvertTo();
+			return che.ConvertTo();
 		}
 
-		public static explicit operator ComHistogramEntry(IBApi.HistogramEntry tv)
+		public static explicit operator ComHistogramEntry(IBApi.HistogramEntry he)
 		{
-			return new ComHistogramEntry().ConvertFrom(tv) as ComHistogramEntry;
+			return new ComHistogramEntry().ConvertFrom(he) as ComHistogramEntry;
 		}
 	}
 }
